@@ -1,0 +1,15 @@
+using System.Web;
+using System.Web.Mvc;
+
+namespace MvcApplication2
+{
+    public class FilterConfig
+    {
+   
+
+        public static void RegisterGlobalFilters(GlobalFilterCollection filters)
+        {
+            filters.Add(new HandleErrorAttribute());
+        }
+    }
+}
