@@ -410,7 +410,7 @@ namespace MvcApplication2.Models
         public static List<jobs> getjobs(int id)
         {
             List<jobs> l = new List<jobs>();
-            string select = "select * from Hiring left join Response on Hiring.hireId=Response.hireId where workerId= " + Convert.ToInt16(id) + "and customerResponse='Pending'";
+            string select = "select * from Hiring left join Response on Hiring.hireId=Response.hireId where workerId= " + Convert.ToInt16(id) + " and customerResponse='Pending'";
             SqlConnection con = new SqlConnection(connectionString);
             SqlCommand command = new SqlCommand(select, con);
             try
