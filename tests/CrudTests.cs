@@ -63,7 +63,7 @@ namespace MvcApplication2.Tests
             int id = person(unique("w"));
             Assert.Equal(1, CRUD.BecomeWorker(id));
             Assert.Equal(0, CRUD.BecomeWorker(id));
-            Assert.Equal(0, CRUD.addocupation(id, "Plumber"));
+            Assert.Equal(1, CRUD.addocupation(id, "Plumber"));
             CRUD.addocupation(id, "Painter");
             Assert.Equal(new[] { "Plumber", "Painter" }, CRUD.getskills(id).Select(s => s.details));
         }

@@ -21,7 +21,7 @@ namespace MvcApplication2.Controllers
         [HttpPost]
         public ActionResult Occupation(string occupation)
         {
-            TempData["Message"] = CRUD.addocupation(userid, occupation) == 0 ? "Occupation added." : "Become a worker first.";
+            TempData["Message"] = CRUD.addocupation(userid, occupation) == 1 ? "Occupation added." : "Become a worker first.";
             return RedirectToAction("Index");
         }
 

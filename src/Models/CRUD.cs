@@ -219,6 +219,7 @@ namespace MvcApplication2.Models
                 cmd.Parameters.Add("@isSet", System.Data.SqlDbType.Int).Direction = ParameterDirection.Output;
                 cmd.ExecuteNonQuery();
 
+                isset = Convert.ToInt16(cmd.Parameters["@isSet"].Value);
 
 
             }
