@@ -19,7 +19,8 @@ namespace MvcApplication2.Controllers
         [HttpPost]
         public ActionResult Favourite(int id)
         {
-            TempData["Message"] = CRUD.addfav(userid, id) == 1 ? "Added to your favourites." : "Already among your favourites.";
+            int status = CRUD.addfav(userid, id);
+            TempData["Message"] = status == 1 ? "Added to your favourites." : status == 0 ? "Already among your favourites." : "The database failed.";
             return RedirectToAction("Profile", new { id = id });
         }
 

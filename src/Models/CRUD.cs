@@ -303,6 +303,7 @@ namespace MvcApplication2.Models
             {
                 // this will help us find out if there are any errors
                 Console.WriteLine("SQL Error" + ex.Message.ToString());
+                isset = -1;
                 return isset;
 
 
