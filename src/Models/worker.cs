@@ -15,14 +15,14 @@ namespace MvcApplication2.Models
         
         public string not { get; set; }
 
-        public worker(int _id=0, string _name=null, string _details=null, float rat=0.0f, string _not=null ,string _inyro=null)
+        public worker(int _id=0, string _name=null, string _details=null, float rat=0.0f, string _not=null ,string _intro=null)
         {
             id = _id;
             name = _name;
             details = _details;
             ratings = rat;
             not = _not;
-            intro = _inyro;
+            intro = _intro;
         }
     }
 }
